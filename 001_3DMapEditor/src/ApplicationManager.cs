@@ -20,6 +20,9 @@ using System.Text.RegularExpressions;
 
 using System.Reflection;
 using Extension.Model;
+using Color = System.Drawing.Color;
+using Material = Microsoft.DirectX.Direct3D.Material;
+using Vector3 = Microsoft.DirectX.Vector3;
 
 namespace _3DMapEditor
 {

@@ -46,6 +46,18 @@ namespace _3DMapEditor
         /// 床の方向です。
         /// </summary>
         public enum DIRECTION { TOP, RIGHT, BOTTOM, LEFT };
+        /// <summary>
+        /// 各面の最初の三角形のテクスチャ番号です（ボックスの並び）。
+        /// </summary>
+        public enum TEXTURE_INDEX
+        {
+            TOP_TEXTURE_INDEX = 0,
+            LEFT_TEXTURE_INDEX = 2,
+            BACK_TEXTURE_INDEX = 4,
+            RIGHT_TEXTURE_INDEX = 6,
+            FRONT_TEXTURE_INDEX = 8,
+            BOTTOM_TEXTURE_INDEX = 10
+        };
         protected DIRECTION direction;
         /// <summary>
         /// 描画フラグです。
@@ -217,10 +229,11 @@ namespace _3DMapEditor
             Material tmp_material = device.Material;
             device.Material = material;
             Matrix original_matrix = device.Transform.World;
-            // The world matrix is replaced with a pure translation, so any rotation must already
-            // be baked into the vertices; the previous matrix and material are restored afterwards
-            // so other objects are unaffected.
-            device.Transform.World = Matrix.Translation(x, y, z);
+            // The world matrix is replaced with GetWorldMatrix, a pure translation unless a
+            // subclass turns it, so any other rotation must already be baked into the vertices;
+            // the previous matrix and material are restored afterwards so other objects are
+            // unaffected.
+            device.Transform.World = GetWorldMatrix(x, y, z);
             // Rendering at explicit coordinates also moves the stored position, so a later
             // Render() draws at the same place.
             SetPosition(x, y, z);
@@ -235,6 +248,13 @@ namespace _3DMapEditor
             }
             device.Transform.World = original_matrix;
             device.Material = tmp_material;
+        }
+        /// <summary>
+        /// 描画時のワールド行列を返します。
+        /// </summary>
+        protected virtual Matrix GetWorldMatrix(float x, float y, float z)
+        {
+            return Matrix.Translation(x, y, z);
         }
         /// <summary>
         /// 引数で指示された座標にオブジェクトを配置します。
