@@ -212,6 +212,7 @@ namespace _3DMapEditor.Tests
 
             Assert.True(editor.App.SaveToFile(path));
             Assert.False(editor.App.GetUpdateFlag());
+            Assert.Equal(stone, box.GetTextureFileName()[0]);
             byte[] bytes = File.ReadAllBytes(path);
             Assert.Equal("3DME", Encoding.ASCII.GetString(bytes, 0, 4));
             Assert.Equal(2, bytes[4] ^ 211);

@@ -1940,6 +1940,9 @@ namespace _3DMapEditor
                 }
 
                 // 絶対パスだったら相対パスに直す
+                // The relative name is kept apart, so the model's own array, which is the one
+                // GetTextureFileName returned, keeps its absolute path.
+                string texture_file_name = texture[i];
                 if (System.IO.Path.IsPathRooted(texture[i]) && temp_base_path != null)
                 {
                     Uri u1 = new Uri(temp_base_path);
@@ -1947,12 +1950,10 @@ namespace _3DMapEditor
                     Uri relative = u1.MakeRelativeUri(u2);
                     // MakeRelativeUri returns a URL-escaped path with forward slashes, so it is
                     // unescaped and turned back into Windows separators.
-                    texture[i] = System.Web.HttpUtility.UrlDecode(relative.ToString()).Replace("/", "\\");
+                    texture_file_name = System.Web.HttpUtility.UrlDecode(relative.ToString()).Replace("/", "\\");
                 }
 
-                // This also overwrites the entry in the passed-in array, which is the array the
-                // model returned from GetTextureFileName.
-                byte[] texture_name = System.Text.Encoding.Unicode.GetBytes(texture[i]);
+                byte[] texture_name = System.Text.Encoding.Unicode.GetBytes(texture_file_name);
                 // The length byte holds the UTF-16 byte count, so paths up to 127 characters
                 // round-trip.
                 ret.Add((byte)texture_name.Length);
