@@ -110,7 +110,7 @@ namespace _3DMapEditor.Tests
 
             editor.Click(MouseButtons.Left, editor.PixelOf(editor.CellFloor(3, 0, 1)));
             Assert.Same(box, field.GetModel(3, 0, 1));
-            Assert.Single(Enumerable.Range(0, 25).Where(i => field.GetModel(i % 5, 0, i / 5) != null));
+            Assert.Single(Enumerable.Range(0, 25), i => field.GetModel(i % 5, 0, i / 5) != null);
 
             // Up moves to level 1, where the floor now lies.
             editor.Key(Keys.Up);
