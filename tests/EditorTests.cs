@@ -129,18 +129,35 @@ namespace _3DMapEditor.Tests
         }
 
         [Fact]
+        public void TheFloorPanelIsTexturedWholeAndHitOnlyAheadOfTheRay()
+        {
+            Panel panel = new Panel(editor.App.GetDevice(), 2, 2, Figure.DIRECTION.TOP);
+            string stone = EditorFixture.Picture(EditorFixture.TempFolder(), "stone.png");
+            Assert.True(panel.SetTexture(stone));
+            Assert.Equal(new[] { stone, stone }, panel.GetTextureFileName());
+
+            float distance = 0;
+            Assert.True(panel.Intersect(new Vector3(0.5f, 1, 0.5f), new Vector3(0, -1, 0), ref distance));
+            Assert.Equal(1f, distance, 3);
+            Assert.False(panel.Intersect(new Vector3(0.5f, 1, 0.5f), new Vector3(0, 1, 0), ref distance));
+        }
+
+        [Fact]
         public void EditingAModelReplacesItInEveryCellAndDeletingRemovesIt()
         {
             Field field = editor.NewField(3, 2, 3);
             Box box = editor.AddBox(4, "ボックス1");
             editor.App.SetModel(0, 0, 0, box);
             editor.App.SetModel(2, 1, 2, box);
+            editor.App.SetSelectModel(4);
 
             Box changed = new Box(editor.App.GetDevice(), 1, 0.5f, 1, Figure.DIRECTION.LEFT);
             editor.App.ChangeModel(box, changed, "ボックス改");
             Assert.Same(changed, field.GetModel(0, 0, 0));
             Assert.Same(changed, field.GetModel(2, 1, 2));
             Assert.Same(changed, editor.App.GetModelFromModelTable(4));
+            Assert.Same(changed, editor.App.GetSelectModel());
+            Assert.False(editor.App.GetModelNameTable().ContainsKey(box));
 
             Assert.False(editor.App.RemoveModel(9));
             Assert.True(editor.App.RemoveModel(4));
@@ -218,6 +235,12 @@ namespace _3DMapEditor.Tests
             Assert.Equal(2, bytes[4] ^ 211);
             byte[] relative = Encoding.Unicode.GetBytes("tex\\stone.png").Select(b => (byte)(b ^ 211)).ToArray();
             Assert.Contains(Convert.ToBase64String(relative), Enumerable.Range(0, bytes.Length - relative.Length).Select(i => Convert.ToBase64String(bytes, i, relative.Length)));
+            using (XORFileStream stream = new XORFileStream(path, FileMode.Open))
+            {
+                stream.Seek(-1, SeekOrigin.End);
+                Assert.Equal(bytes[bytes.Length - 1] ^ 211, stream.ReadByte());
+                Assert.Equal(-1, stream.ReadByte());
+            }
 
             // What ファイル > 開く does.
             editor.App.ClearField();

@@ -405,11 +405,12 @@ namespace _3DMapEditor
         public void ChangeModel(object origin, object change, string change_name, Vector3 revision)
         {
             field.ChangeModel(origin, change, revision);
-            // The new model takes over the old model's number. The old model's entry in
-            // model_name_table is not removed here.
+            // The new model takes over the old model's number, and the brush if it was the old one.
             model_table.Add(change, model_table[origin]);
             model_name_table.Add(change, change_name);
             model_table.Remove(origin);
+            model_name_table.Remove(origin);
+            if (select_model == origin) select_model = change;
 
             ((IDisposable)origin).Dispose();
         }
@@ -718,7 +719,11 @@ namespace _3DMapEditor
                 temp_base_path = path;
 
                 if (!Load(stream))
+                {
+                    stream.Close();
+                    temp_base_path = null;
                     return false;
+                }
             }
             catch
             {
@@ -869,7 +874,7 @@ namespace _3DMapEditor
                     {
                         for (int width = 0; width < field.GetFieldWidth(); width++)
                         {
-                            if (field.GetSquare(width, level, depth) == null)
+                            if (field.GetSquare(width, level, depth) == null || field.GetSquare(width, level, depth).GetModel() == null)
                             {
                                 stream.WriteByte((byte)0);
                             }
@@ -2015,13 +2020,13 @@ namespace _3DMapEditor
             string data = "";
 
             // Each level becomes one comma-separated line, depth outer and width inner; an empty
-            // square is written as 0.
+            // square, or one that holds no model, is written as 0.
             for (int depth = 0; depth < field.GetFieldDepth(); depth++)
             {
                 for (int width = 0; width < field.GetFieldWidth(); width++)
                 {
                     if (data.Length != 0) data += ",";
-                    if (field.GetSquare(width, level, depth) == null)
+                    if (field.GetSquare(width, level, depth) == null || field.GetSquare(width, level, depth).GetModel() == null)
                     {
                         data += "0";
                     }
@@ -2127,6 +2132,7 @@ namespace _3DMapEditor
                                 }
                                 catch
                                 {
+                                    MessageBox.Show("モデルデータ出力に失敗しました");
                                 }
                             });
                             export_menu.DropDownItems.Add(item);

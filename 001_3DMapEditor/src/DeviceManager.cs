@@ -124,7 +124,7 @@ namespace _3DMapEditor
             {
                 CreateDevice(present_parameters);
             }
-            catch (Direct3DXException)
+            catch (Exception)
             {
                 return false;
             }

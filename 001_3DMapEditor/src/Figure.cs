@@ -385,10 +385,14 @@ namespace _3DMapEditor
             }
             // Dividing t by det gives the distance along direction in units of its length; with a
             // unit direction this is world distance. A negative t (triangle behind the origin) is
-            // still reported as a hit.
+            // a miss.
             float inv_det = 1f / det;
             t = Vector3.Dot(edge2, qvec);
             t *= inv_det;
+            if (t < 0)
+            {
+                return false;
+            }
             u *= inv_det;
             v *= inv_det;
             distance = t;

@@ -171,7 +171,12 @@ namespace _3DMapEditor
             try
             {
                 //テクスチャ読み込みができればアイテムを作って登録
-                Image img = Image.FromFile(texture);
+                // The file is copied into a new image and released at once.
+                Image img;
+                using (Image file = Image.FromFile(texture))
+                {
+                    img = new Bitmap(file);
+                }
                 this.objectListView.SmallImageList.Images.Add(img);
                 // Thumbnails are appended after the four built-in icons, so a texture image never
                 // has an index below 4.
@@ -1357,9 +1362,12 @@ namespace _3DMapEditor
                         try
                         {
                             // The texture is scaled to the image list's size before it goes in.
-                            img = Image.FromFile(dialog.TopTexture.Text).GetThumbnailImage(this.objectListView.SmallImageList.ImageSize.Width,
-                                                                                           this.objectListView.SmallImageList.ImageSize.Height,
-                                                                                           delegate() { return false; }, IntPtr.Zero);
+                            using (Image source = Image.FromFile(dialog.TopTexture.Text))
+                            {
+                                img = source.GetThumbnailImage(this.objectListView.SmallImageList.ImageSize.Width,
+                                                               this.objectListView.SmallImageList.ImageSize.Height,
+                                                               delegate() { return false; }, IntPtr.Zero);
+                            }
                             //テクスチャを持っていた場合はイメージを差し替え
                             if (!IsIconIndex(select_item.ImageIndex))
                             {
@@ -1536,9 +1544,12 @@ namespace _3DMapEditor
                         //変更する
                         try
                         {
-                            img = Image.FromFile(dialog.TopTexture.Text).GetThumbnailImage(this.objectListView.SmallImageList.ImageSize.Width,
-                                                                                           this.objectListView.SmallImageList.ImageSize.Height,
-                                                                                           delegate() { return false; }, IntPtr.Zero);
+                            using (Image source = Image.FromFile(dialog.TopTexture.Text))
+                            {
+                                img = source.GetThumbnailImage(this.objectListView.SmallImageList.ImageSize.Width,
+                                                               this.objectListView.SmallImageList.ImageSize.Height,
+                                                               delegate() { return false; }, IntPtr.Zero);
+                            }
                             //テクスチャを持っていた場合はイメージを差し替え
                             if (!IsIconIndex(select_item.ImageIndex))
                             {
@@ -1648,9 +1659,12 @@ namespace _3DMapEditor
                         //変更する
                         try
                         {
-                            img = Image.FromFile(dialog.Texture.Text).GetThumbnailImage(this.objectListView.SmallImageList.ImageSize.Width,
-                                                                                           this.objectListView.SmallImageList.ImageSize.Height,
-                                                                                           delegate() { return false; }, IntPtr.Zero);
+                            using (Image source = Image.FromFile(dialog.Texture.Text))
+                            {
+                                img = source.GetThumbnailImage(this.objectListView.SmallImageList.ImageSize.Width,
+                                                               this.objectListView.SmallImageList.ImageSize.Height,
+                                                               delegate() { return false; }, IntPtr.Zero);
+                            }
                             //テクスチャを持っていた場合はイメージを差し替え
                             if (!IsIconIndex(select_item.ImageIndex))
                             {

@@ -40,12 +40,12 @@ namespace _3DMapEditor
         /// <returns>削除を成功したらtrue, 兼務等を失敗したらfalseを返します。</returns>
         public bool EraseObject(object element)
         {
-            // Only a Field is stored in field, so dispose is assumed to apply to that one; the
-            // Field case returns false unless it is also a Figure.
+            // Only a Field is stored in field, so dispose is assumed to apply to that one.
             if (element is Field)
             {
                 field.Dispose();
                 field = null;
+                return true;
             }
             if (element is Figure)
             {

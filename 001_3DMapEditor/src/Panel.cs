@@ -52,13 +52,13 @@ namespace _3DMapEditor
             return depth;
         }
         /// <summary>
-        /// Only the first triangle gets the texture; the second name stays null, so its texture is
-        /// left as it was.
+        /// Both triangles of the square get the same texture.
         /// </summary>
         public bool SetTexture(string fase_texture_file_name = null)
         {
             string[] texture_file_name = new string[TRIANGLE_QUANTITY];
             texture_file_name[0] = fase_texture_file_name;
+            texture_file_name[1] = fase_texture_file_name;
             return SetTexture(texture_file_name);
         }
     }

@@ -101,9 +101,9 @@ namespace _3DMapEditor
         }
         public override int ReadByte()
         {
-            // The byte cast runs before the XOR, so end of stream (-1) comes back as 255 ^ key
-            // rather than -1; callers cannot detect the end through this method.
-            return key ^ (byte)file_stream.ReadByte();
+            // End of stream (-1) is passed on as it is, so callers can detect the end.
+            int value = file_stream.ReadByte();
+            return value < 0 ? value : key ^ value;
         }
         public override int Read(byte[] buffer, int offset, int count)
         {
@@ -122,13 +122,13 @@ namespace _3DMapEditor
         }
         public override void Write(byte[] buffer, int offset, int count)
         {
-            // The caller's buffer is scrambled in place and stays scrambled after the call;
-            // reusing it means XORing again.
-            for (int i = offset; i < offset + count; i++)
+            // The bytes are scrambled in a copy, so the caller's buffer is left as it was.
+            byte[] scrambled = new byte[count];
+            for (int i = 0; i < count; i++)
             {
-                buffer[i] ^= key;
+                scrambled[i] = (byte)(buffer[offset + i] ^ key);
             }
-            file_stream.Write(buffer, offset, count);
+            file_stream.Write(scrambled, 0, count);
         }
         public override void Close()
         {
