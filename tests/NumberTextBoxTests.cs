@@ -24,6 +24,7 @@ namespace _3DMapEditor.Tests
         [InlineData(false, "007", "7")]
         [InlineData(false, "00.5", "0.5")]
         [InlineData(false, "000", "0")]
+        [InlineData(false, ".", "0")]
         public void TextIsCleanedAsTheDialogsSetItUp(bool only_integer, string typed, string expected)
         {
             NumberTextBox box = new NumberTextBox { OnlyInteger = only_integer, Text = "5" };
@@ -39,6 +40,19 @@ namespace _3DMapEditor.Tests
             Assert.Equal("255", box.Text);
             box.Text = "0";
             Assert.Equal("1", box.Text);
+            box.OnlyInteger = false;
+            box.Text = ".";
+            Assert.Equal("1", box.Text);
+        }
+
+        [Fact]
+        public void DigitsTypedIntoAClearedBoxReplaceTheZero()
+        {
+            NumberTextBox box = new NumberTextBox { Text = "5" };
+            box.Text = "";
+            box.SelectedText = "1";
+            box.SelectedText = "2";
+            Assert.Equal("12", box.Text);
         }
 
         [Fact]

@@ -118,8 +118,8 @@ namespace WellaNex.Control
             //0-9までだったらOK
             else if (e.KeyChar < '0' || '9' < e.KeyChar)
             {
-                //BackSpaceとDeleteだったらOK
-                if (e.KeyChar != 8 && e.KeyChar != 127)
+                //BackSpace・Delete・コピーや貼り付けなどの制御文字だったらOK
+                if (!char.IsControl(e.KeyChar))
                 {
                     e.Handled = true;
                 }
@@ -135,11 +135,13 @@ namespace WellaNex.Control
         {
             base.OnTextChanged(e);
 
-            //空だったら0に置き換える
-            if (this.Text.Equals(""))
+            //空か小数点だけだったら0に置き換える
+            if (this.Text.Equals("") || this.Text.Equals("."))
             {
-                // Empty text becomes "0", so clearing the box always leaves a zero.
+                // Empty text becomes "0", so clearing the box always leaves a zero. It is left
+                // selected, so the digits typed next replace it.
                 this.Text = "0";
+                this.SelectAll();
             }
 
             //.が2つ以上あったら0に置き換える
@@ -157,8 +159,7 @@ namespace WellaNex.Control
             //小数点以下の数値を切り捨てる処理
             if (only_integer && this.Text.IndexOf('.') >= 0)
             {
-                // Cuts at the first point, so "12.9" becomes "12" and "." becomes "", which the
-                // re-raised event then turns into "0".
+                // Cuts at the first point, so "12.9" becomes "12".
                 this.Text = this.Text.Substring(0, this.Text.IndexOf('.'));
             }
 
@@ -176,8 +177,10 @@ namespace WellaNex.Control
             {
                 // The maximum is checked before the minimum, so if MinValue is above MaxValue the
                 // minimum wins. MaxValue starts at 0, so turning on UsedLimit without setting it
-                // clamps every positive entry to 0.
-                if (Convert.ToDecimal(this.Text) > max_value)
+                // clamps every positive entry to 0. Digits too many for a decimal are above any
+                // maximum.
+                decimal value;
+                if (!decimal.TryParse(this.Text, out value) || value > max_value)
                 {
                     this.Text = max_value.ToString();
                 }
