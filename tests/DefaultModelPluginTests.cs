@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Extension.Model;
 using Xunit;
@@ -27,7 +28,7 @@ namespace _3DMapEditor.Tests
                     Ambient = new Color(255, 10, 20, 30),
                     Diffuse = new Color(128, 1, 2, 3),
                     Emissive = new Color(0, 4, 5, 6),
-                    Specular = new Color(0, 0, 0, 0),
+                    Specular = new Color(255, 7, 8, 9),
                 },
             };
         }
@@ -38,7 +39,17 @@ namespace _3DMapEditor.Tests
             string folder = Path.Combine(Path.GetTempPath(), "dmp" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
 
-            new DefaultModelPlugin.DefaultModelPlugin().SaveModelFile(folder, SmallModel());
+            // A culture whose decimal separator is a comma.
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                new DefaultModelPlugin.DefaultModelPlugin().SaveModelFile(folder, SmallModel());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             XElement model = XElement.Load(Path.Combine(folder, "wall.xml"));
             Assert.Equal("7", (string)model.Attribute("no"));
@@ -55,14 +66,15 @@ namespace _3DMapEditor.Tests
             Assert.Equal("255,10,20,30,", (string)material.Element("ambient"));
             Assert.Equal("128,1,2,3,", (string)material.Element("diffuse"));
             Assert.Equal("0,4,5,6,", (string)material.Element("emissive"));
+            Assert.Equal("255,7,8,9,", (string)material.Element("specular"));
         }
 
         [Fact]
-        public void SaveModelFileIntoAMissingFolderLeavesNoFileAndThrowsNothing()
+        public void SaveModelFileIntoAMissingFolderThrowsAndLeavesNoFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "dmp" + Guid.NewGuid().ToString("N"));
 
-            new DefaultModelPlugin.DefaultModelPlugin().SaveModelFile(folder, SmallModel());
+            Assert.ThrowsAny<IOException>(() => new DefaultModelPlugin.DefaultModelPlugin().SaveModelFile(folder, SmallModel()));
 
             Assert.False(Directory.Exists(folder));
             Assert.False(File.Exists(folder + "\\wall.xml"));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 using Extension.Model;
@@ -58,14 +59,14 @@ namespace DefaultModelPlugin
                     for (int j = 0; j < information.Vertexs[i].Length; j++)
                     {
                         XTW.WriteStartElement("vertex");
-                        // The "F" format gives the culture's default number of decimals, two by
-                        // default, e.g. 1.5 is written as "1.50".
-                        XTW.WriteElementString("position", information.Vertexs[i][j].Position.X.ToString("F") + "," +
-                            information.Vertexs[i][j].Position.Y.ToString("F") + "," + information.Vertexs[i][j].Position.Z.ToString("F"));
-                        XTW.WriteElementString("normal", information.Vertexs[i][j].Normal.X.ToString("F") + "," + 
-                            information.Vertexs[i][j].Normal.Y.ToString("F") + "," + information.Vertexs[i][j].Normal.Z.ToString("F"));
-                        XTW.WriteElementString("U", information.Vertexs[i][j].U.ToString("F"));
-                        XTW.WriteElementString("V", information.Vertexs[i][j].V.ToString("F"));
+                        // The "F" format of the invariant culture gives two decimals after a point
+                        // whatever the system's culture, e.g. 1.5 is written as "1.50".
+                        XTW.WriteElementString("position", information.Vertexs[i][j].Position.X.ToString("F", CultureInfo.InvariantCulture) + "," +
+                            information.Vertexs[i][j].Position.Y.ToString("F", CultureInfo.InvariantCulture) + "," + information.Vertexs[i][j].Position.Z.ToString("F", CultureInfo.InvariantCulture));
+                        XTW.WriteElementString("normal", information.Vertexs[i][j].Normal.X.ToString("F", CultureInfo.InvariantCulture) + "," + 
+                            information.Vertexs[i][j].Normal.Y.ToString("F", CultureInfo.InvariantCulture) + "," + information.Vertexs[i][j].Normal.Z.ToString("F", CultureInfo.InvariantCulture));
+                        XTW.WriteElementString("U", information.Vertexs[i][j].U.ToString("F", CultureInfo.InvariantCulture));
+                        XTW.WriteElementString("V", information.Vertexs[i][j].V.ToString("F", CultureInfo.InvariantCulture));
                         XTW.WriteEndElement();
                     }
                     XTW.WriteEndElement();
@@ -94,13 +95,17 @@ namespace DefaultModelPlugin
                     + information.Material.Diffuse.G.ToString("D") + "," + information.Material.Diffuse.B.ToString("D") + ",");
                 XTW.WriteElementString("emissive", information.Material.Emissive.A.ToString("D") + "," + information.Material.Emissive.R.ToString("D") + ","
                     + information.Material.Emissive.G.ToString("D") + "," + information.Material.Emissive.B.ToString("D") + ",");
+                XTW.WriteElementString("specular", information.Material.Specular.A.ToString("D") + "," + information.Material.Specular.R.ToString("D") + ","
+                    + information.Material.Specular.G.ToString("D") + "," + information.Material.Specular.B.ToString("D") + ",");
                 XTW.WriteEndElement();
                 XTW.WriteEndDocument();
             }
             catch
             {
-                // Closing here releases the file handle when writing fails part way.
+                // Closing here releases the file handle when writing fails part way, and the
+                // error goes on to the caller.
                 if (XTW != null) XTW.Close();
+                throw;
             }
 
             if (XTW != null) XTW.Close();
