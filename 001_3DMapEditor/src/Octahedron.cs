@@ -43,7 +43,7 @@ namespace _3DMapEditor
 
 	    float halfEdge = edge / 2.0f;
 
-            Vector3 center = new Vector3(0, top, 0);
+            Vector3 topCenter = new Vector3(0, top, 0);
 	    Vector3 backLeft = new Vector3(-halfEdge, 0, halfEdge);
 	    Vector3 backRight = new Vector3(halfEdge, 0, halfEdge);
 	    Vector3 frontLeft = new Vector3(-halfEdge, 0, -halfEdge);
@@ -54,71 +54,71 @@ namespace _3DMapEditor
 	    // vertex order sets its sign. With top = 1 and edge = 2, face 1 gives (0, 2, 2), which
 	    // points up and back, away from the solid. Normals face outward only while top is above 0
 	    // and bottom is below it.
-	    Vector3 binder1 = Vector3.Normalize(Vector3.Cross(backLeft - center, backRight - center));
-            Vector3 binder2 = Vector3.Normalize(Vector3.Cross(backRight - center, frontRight - center));
-            Vector3 binder3 = Vector3.Normalize(Vector3.Cross(frontRight - center, frontLeft - center));
-            Vector3 binder4 = Vector3.Normalize(Vector3.Cross(frontLeft - center, backLeft - center));
-            Vector3 binder5 = Vector3.Normalize(Vector3.Cross(frontLeft - bottomCenter, frontRight - bottomCenter));
-            Vector3 binder6 = Vector3.Normalize(Vector3.Cross(frontRight - bottomCenter, backRight - bottomCenter));
-            Vector3 binder7 = Vector3.Normalize(Vector3.Cross(backRight - bottomCenter, backLeft - bottomCenter));
-            Vector3 binder8 = Vector3.Normalize(Vector3.Cross(backLeft - bottomCenter, frontLeft - bottomCenter));
+	    Vector3 normal1 = Vector3.Normalize(Vector3.Cross(backLeft - topCenter, backRight - topCenter));
+            Vector3 normal2 = Vector3.Normalize(Vector3.Cross(backRight - topCenter, frontRight - topCenter));
+            Vector3 normal3 = Vector3.Normalize(Vector3.Cross(frontRight - topCenter, frontLeft - topCenter));
+            Vector3 normal4 = Vector3.Normalize(Vector3.Cross(frontLeft - topCenter, backLeft - topCenter));
+            Vector3 normal5 = Vector3.Normalize(Vector3.Cross(frontLeft - bottomCenter, frontRight - bottomCenter));
+            Vector3 normal6 = Vector3.Normalize(Vector3.Cross(frontRight - bottomCenter, backRight - bottomCenter));
+            Vector3 normal7 = Vector3.Normalize(Vector3.Cross(backRight - bottomCenter, backLeft - bottomCenter));
+            Vector3 normal8 = Vector3.Normalize(Vector3.Cross(backLeft - bottomCenter, frontLeft - bottomCenter));
 
 	    vertex[0] = new CustomVertex.PositionNormalTextured[3];
             // Upper faces put the apex at the top middle of the image (0.5, 0) and the base edge
             // along its bottom row.
             vertex[0][0] = new CustomVertex.PositionNormalTextured(
-		Vector3.TransformCoordinate(center, rotationMatrix),
-		Vector3.TransformCoordinate(binder1, rotationMatrix),
+		Vector3.TransformCoordinate(topCenter, rotationMatrix),
+		Vector3.TransformCoordinate(normal1, rotationMatrix),
 		0.5f, 0.0f);
             vertex[0][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder1, rotationMatrix),
+		Vector3.TransformCoordinate(normal1, rotationMatrix),
 		0.0f, 1.0f);
             vertex[0][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder1, rotationMatrix),
+		Vector3.TransformCoordinate(normal1, rotationMatrix),
 		1.0f, 1.0f);
 
 	    vertex[1] = new CustomVertex.PositionNormalTextured[3];
             vertex[1][0] = new CustomVertex.PositionNormalTextured(
-		Vector3.TransformCoordinate(center, rotationMatrix),
-		Vector3.TransformCoordinate(binder2, rotationMatrix),
+		Vector3.TransformCoordinate(topCenter, rotationMatrix),
+		Vector3.TransformCoordinate(normal2, rotationMatrix),
 		0.5f, 0.0f);
             vertex[1][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder2, rotationMatrix),
+		Vector3.TransformCoordinate(normal2, rotationMatrix),
 		0.0f, 1.0f);
             vertex[1][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder2, rotationMatrix),
+		Vector3.TransformCoordinate(normal2, rotationMatrix),
 		1.0f, 1.0f);
 
 	    vertex[2] = new CustomVertex.PositionNormalTextured[3];
             vertex[2][0] = new CustomVertex.PositionNormalTextured(
-		Vector3.TransformCoordinate(center, rotationMatrix),
-		Vector3.TransformCoordinate(binder3, rotationMatrix),
+		Vector3.TransformCoordinate(topCenter, rotationMatrix),
+		Vector3.TransformCoordinate(normal3, rotationMatrix),
 		0.5f, 0.0f);
             vertex[2][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder3, rotationMatrix),
+		Vector3.TransformCoordinate(normal3, rotationMatrix),
 		0.0f, 1.0f);
             vertex[2][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder3, rotationMatrix),
+		Vector3.TransformCoordinate(normal3, rotationMatrix),
 		1.0f, 1.0f);
  
 	    vertex[3] = new CustomVertex.PositionNormalTextured[3];
             vertex[3][0] = new CustomVertex.PositionNormalTextured(
-		Vector3.TransformCoordinate(center, rotationMatrix),
-		Vector3.TransformCoordinate(binder4, rotationMatrix),
+		Vector3.TransformCoordinate(topCenter, rotationMatrix),
+		Vector3.TransformCoordinate(normal4, rotationMatrix),
 		0.5f, 0.0f);
             vertex[3][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder4, rotationMatrix),
+		Vector3.TransformCoordinate(normal4, rotationMatrix),
 		0.0f, 1.0f);
             vertex[3][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder4, rotationMatrix),
+		Vector3.TransformCoordinate(normal4, rotationMatrix),
 		1.0f, 1.0f);
 
 	    vertex[4] = new CustomVertex.PositionNormalTextured[3];
@@ -127,57 +127,57 @@ namespace _3DMapEditor
             // along the middle seam.
             vertex[4][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
-		Vector3.TransformCoordinate(binder5, rotationMatrix),
+		Vector3.TransformCoordinate(normal5, rotationMatrix),
 		0.5f, 1.0f);
             vertex[4][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder5, rotationMatrix),
+		Vector3.TransformCoordinate(normal5, rotationMatrix),
 		0.0f, 0.0f);
             vertex[4][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder5, rotationMatrix),
+		Vector3.TransformCoordinate(normal5, rotationMatrix),
 		1.0f, 0.0f);
 
 	    vertex[5] = new CustomVertex.PositionNormalTextured[3];
             vertex[5][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
-		Vector3.TransformCoordinate(binder6, rotationMatrix),
+		Vector3.TransformCoordinate(normal6, rotationMatrix),
 		0.5f, 1.0f);
             vertex[5][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder6, rotationMatrix),
+		Vector3.TransformCoordinate(normal6, rotationMatrix),
 		0.0f, 0.0f);
             vertex[5][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder6, rotationMatrix),
+		Vector3.TransformCoordinate(normal6, rotationMatrix),
 		1.0f, 0.0f);
 
 	    vertex[6] = new CustomVertex.PositionNormalTextured[3];
             vertex[6][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
-		Vector3.TransformCoordinate(binder7, rotationMatrix),
+		Vector3.TransformCoordinate(normal7, rotationMatrix),
 		0.5f, 1.0f);
             vertex[6][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backRight, rotationMatrix),
-		Vector3.TransformCoordinate(binder7, rotationMatrix),
+		Vector3.TransformCoordinate(normal7, rotationMatrix),
 		0.0f, 0.0f);
             vertex[6][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder7, rotationMatrix),
+		Vector3.TransformCoordinate(normal7, rotationMatrix),
 		1.0f, 0.0f);
 
 	    vertex[7] = new CustomVertex.PositionNormalTextured[3];
             vertex[7][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
-		Vector3.TransformCoordinate(binder8, rotationMatrix),
+		Vector3.TransformCoordinate(normal8, rotationMatrix),
 		0.5f, 1.0f);
             vertex[7][1] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(backLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder8, rotationMatrix),
+		Vector3.TransformCoordinate(normal8, rotationMatrix),
 		0.0f, 0.0f);
             vertex[7][2] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(frontLeft, rotationMatrix),
-		Vector3.TransformCoordinate(binder8, rotationMatrix),
+		Vector3.TransformCoordinate(normal8, rotationMatrix),
 		1.0f, 0.0f);
 
 	    // This runs only after all eight faces are filled, because it copies the whole vertex
