@@ -549,9 +549,8 @@ namespace _3DMapEditor
             
             // The suggested number is only a default. The user may edit it, so it is checked again
             // after the dialog closes.
-            int while_index = manager.GetNoUseingIndex();
             //ずらして次に使用できるインデックスを割り出し、代入
-            dialog.Index.Text = Convert.ToString(while_index);
+            dialog.Index.Text = Convert.ToString(manager.GetNoUseingIndex());
             dialog.ObjectName.Text = "ボックス" + this.NoUseingObjectNameIndex("ボックス");
             //選択ダイアログを表示
             dialog.ShowDialog();
@@ -665,8 +664,7 @@ namespace _3DMapEditor
 
             CreateSlopeDialog dialog = new CreateSlopeDialog();
             
-            int while_index = manager.GetNoUseingIndex();
-            dialog.Index.Text = Convert.ToString(while_index);
+            dialog.Index.Text = Convert.ToString(manager.GetNoUseingIndex());
             dialog.ObjectName.Text = "スロープ" + this.NoUseingObjectNameIndex("スロープ");
            
             //選択ダイアログを表示
@@ -796,8 +794,7 @@ namespace _3DMapEditor
                 return;
             }
             CreateBillBoardDialog dialog = new CreateBillBoardDialog();
-            int use_index = manager.GetNoUseingIndex();
-            dialog.Index.Text = Convert.ToString(use_index);
+            dialog.Index.Text = Convert.ToString(manager.GetNoUseingIndex());
             dialog.ObjectName.Text = "ビルボード" + this.NoUseingObjectNameIndex("ビルボード");
             
             //選択ダイアログを表示
