@@ -876,7 +876,7 @@ namespace _3DMapEditor
                         {
                             if (field.GetSquare(width, level, depth) == null || field.GetSquare(width, level, depth).GetModel() == null)
                             {
-                                stream.WriteByte((byte)0);
+                                stream.WriteByte(0);
                             }
                             else
                             {                                
@@ -1369,13 +1369,13 @@ namespace _3DMapEditor
 
             // The two 4-byte colors follow the field block in A, R, G, B order, exactly as Save
             // wrote them; reading them in any other position would shift every later byte.
-            byte[] info1 = new byte[4];
-            stream.Read(info1, 0, info1.Length);
-            device_manager.SetBackgroundColor(Color.FromArgb(info1[0], info1[1], info1[2], info1[3]));
+            byte[] background_color = new byte[4];
+            stream.Read(background_color, 0, background_color.Length);
+            device_manager.SetBackgroundColor(Color.FromArgb(background_color[0], background_color[1], background_color[2], background_color[3]));
 
-            byte[] info2 = new byte[4];
-            stream.Read(info2, 0, info2.Length);
-            field.SetPanelColor(Color.FromArgb(info2[0], info2[1], info2[2], info2[3]));
+            byte[] panel_color = new byte[4];
+            stream.Read(panel_color, 0, panel_color.Length);
+            field.SetPanelColor(Color.FromArgb(panel_color[0], panel_color[1], panel_color[2], panel_color[3]));
 
             return true;
         }
@@ -1754,8 +1754,8 @@ namespace _3DMapEditor
             // 1 is the slope type tag; the box direction byte is followed by the slope direction
             // byte, and ConstructSlopeInformationFromStream reads them in that order.
             ret.Add(1);
-            ret.Add((byte)(int)slope.GetDirection());
-            ret.Add((byte)(int)slope.GetSlopeDirection());
+            ret.Add((byte)slope.GetDirection());
+            ret.Add((byte)slope.GetSlopeDirection());
             byte[] width = BitConverter.GetBytes(slope.GetWidth());
             for (int i = 0; i < width.Length; i++)
             {
