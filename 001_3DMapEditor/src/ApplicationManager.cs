@@ -1316,7 +1316,7 @@ namespace _3DMapEditor
             // wrote.
             if (stream is XORFileStream)
             {
-                byte[] identifier = System.Text.Encoding.ASCII.GetBytes("3DME");
+                byte[] identifier = System.Text.Encoding.ASCII.GetBytes(Diffinition.FileType);
                 ((XORFileStream)stream).PlaneWrite(identifier, 0, identifier.Length);
             }
 
@@ -1353,9 +1353,9 @@ namespace _3DMapEditor
             // false before anything in the field or the model table is touched.
             if (stream is XORFileStream)
             {
-                byte[] indentifier = new byte["3DME".Length];
-                ((XORFileStream)stream).PlaneRead(indentifier, 0, "3DME".Length);
-                if (!"3DME".Equals(System.Text.Encoding.ASCII.GetString(indentifier)))
+                byte[] indentifier = new byte[Diffinition.FileType.Length];
+                ((XORFileStream)stream).PlaneRead(indentifier, 0, Diffinition.FileType.Length);
+                if (!Diffinition.FileType.Equals(System.Text.Encoding.ASCII.GetString(indentifier)))
                 {
                     return false;
                 }
@@ -1477,15 +1477,15 @@ namespace _3DMapEditor
                 // The type byte must match the leading byte written by
                 // ConvertBoxInformationToBytes, ConvertSlopeInformationToBytes and
                 // ConvertBillBoardInformationToBytes; any other value leaves the model null.
-                if (model_type == 0)
+                if (model_type == (int)Diffinition.FigureType.Box)
                 {
                     model = ConstructBoxInformationFromStream(stream);
                 }
-                else if (model_type == 1)
+                else if (model_type == (int)Diffinition.FigureType.Slope)
                 {
                     model = ConstructSlopeInformationFromStream(stream);
                 }
-                else if (model_type == 2)
+                else if (model_type == (int)Diffinition.FigureType.BillBoard)
                 {
                     model = ConstructBillBoardInformationFromStream(stream);
                 }
@@ -1680,7 +1680,7 @@ namespace _3DMapEditor
             // The leading 0 is the type tag that ConstructModelTableInformationFromStream reads
             // before calling ConstructBoxInformationFromStream, so that method starts at the
             // direction byte.
-            ret.Add(0);
+            ret.Add((byte)Diffinition.FigureType.Box);
             ret.Add((byte)box.GetDirection());
             byte[] width = BitConverter.GetBytes(box.GetWidth());
             for (int i = 0; i < width.Length; i++)
@@ -1753,7 +1753,7 @@ namespace _3DMapEditor
 
             // 1 is the slope type tag; the box direction byte is followed by the slope direction
             // byte, and ConstructSlopeInformationFromStream reads them in that order.
-            ret.Add(1);
+            ret.Add((byte)Diffinition.FigureType.Slope);
             ret.Add((byte)slope.GetDirection());
             ret.Add((byte)slope.GetSlopeDirection());
             byte[] width = BitConverter.GetBytes(slope.GetWidth());
@@ -1829,7 +1829,7 @@ namespace _3DMapEditor
 
             // 2 is the billboard type tag; a billboard stores no direction and no depth, only
             // width and height before the material.
-            ret.Add(2);
+            ret.Add((byte)Diffinition.FigureType.BillBoard);
             byte[] width = BitConverter.GetBytes(bill_board.GetWidth());
             for (int i = 0; i < width.Length; i++)
             {
