@@ -38,12 +38,12 @@ namespace _3DMapEditor
 			var half_height = y / 2;
 
 			// 表面（手前を向く）
-			vertex[ 0 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 0 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 0 ][ 0 ] = new CustomVertex.PositionNormalTextured( new Vector3( -half_width,  half_height, 0 ), new Vector3( 0, 0, -1 ), 0, 0 );
 			vertex[ 0 ][ 1 ] = new CustomVertex.PositionNormalTextured( new Vector3(  half_width,  half_height, 0 ), new Vector3( 0, 0, -1 ), 1, 0 );
 			vertex[ 0 ][ 2 ] = new CustomVertex.PositionNormalTextured( new Vector3( -half_width, -half_height, 0 ), new Vector3( 0, 0, -1 ), 0, 1 );
 
-			vertex[ 1 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 1 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 1 ][ 0 ] = new CustomVertex.PositionNormalTextured( new Vector3( -half_width, -half_height, 0 ), new Vector3( 0, 0, -1 ), 0, 1 );
 			vertex[ 1 ][ 1 ] = new CustomVertex.PositionNormalTextured( new Vector3(  half_width,  half_height, 0 ), new Vector3( 0, 0, -1 ), 1, 0 );
 			vertex[ 1 ][ 2 ] = new CustomVertex.PositionNormalTextured( new Vector3(  half_width, -half_height, 0 ), new Vector3( 0, 0, -1 ), 1, 1 );

@@ -55,7 +55,7 @@ namespace _3DMapEditor
 			var half_depth = z / 2;
 
 			// 上面
-			vertex[ 0 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 0 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			// Triangle indices are paired by face in the order top, left, back, right, front,
 			// bottom, and SetTexture relies on that same order.
 			vertex[ 0 ][ 0 ] = new CustomVertex.PositionNormalTextured(
@@ -70,7 +70,7 @@ namespace _3DMapEditor
 
 			// The second triangle of each face reuses the two corners of the shared diagonal with
 			// the same texture coordinates, so the texture stays continuous across the seam.
-			vertex[ 1 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 1 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 1 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width,  half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 1, 0 ) ), rotation_matrix ), 0, 1 );
@@ -82,7 +82,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 1, 0 ) ), rotation_matrix ), 1, 1 );
 
 			// 左面
-			vertex[ 2 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 2 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			// Each face maps its corners to texture coordinates 0 to 1 with v growing downward, so
 			// one texture covers the whole face once.
 			vertex[ 2 ][ 0 ] = new CustomVertex.PositionNormalTextured(
@@ -95,7 +95,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( -1, 0, 0 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 3 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 3 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 3 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( -1, 0, 0 ) ), rotation_matrix ), 0, 1 );
@@ -107,7 +107,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( -1, 0, 0 ) ), rotation_matrix ), 1, 1 );
 
 			// 背面
-			vertex[ 4 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 4 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			// The back face lies at z = +half_depth and its normal points along +Z.
 			vertex[ 4 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3(  half_width,  half_height, half_depth ), rotation_matrix ),
@@ -119,7 +119,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height, half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 5 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 5 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 5 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height, half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 0, 1 );
@@ -131,7 +131,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 1, 1 );
 
 			// 右面
-			vertex[ 6 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 6 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			// The right face lies at x = +half_width, and its first corner is at the front edge,
 			// so the texture runs from front to back.
 			vertex[ 6 ][ 0 ] = new CustomVertex.PositionNormalTextured(
@@ -144,7 +144,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 1, 0, 0 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 7 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 7 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 7 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 1, 0, 0 ) ), rotation_matrix ), 0, 1 );
@@ -156,7 +156,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 1, 0, 0 ) ), rotation_matrix ), 1, 1 );
 
 			// 前面
-			vertex[ 8 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 8 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			// The front face lies at z = -half_depth and its normal points along -Z.
 			vertex[ 8 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width,  half_height, -half_depth ), rotation_matrix ),
@@ -168,7 +168,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, -1 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 9 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 9 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 9 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, -1 ) ), rotation_matrix ), 0, 1 );
@@ -180,7 +180,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, -1 ) ), rotation_matrix ), 1, 1 );
 
 			// 底面
-			vertex[ 10 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 10 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			// The bottom face's normal points along -Y, while its corners run from the front edge
 			// toward the back.
 			vertex[ 10 ][ 0 ] = new CustomVertex.PositionNormalTextured(
@@ -193,7 +193,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, -1, 0 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 11 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 11 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 11 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, -1, 0 ) ), rotation_matrix ), 0, 1 );

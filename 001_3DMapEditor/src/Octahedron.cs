@@ -63,7 +63,7 @@ namespace _3DMapEditor
             Vector3 normal7 = Vector3.Normalize(Vector3.Cross(backRight - bottomCenter, backLeft - bottomCenter));
             Vector3 normal8 = Vector3.Normalize(Vector3.Cross(backLeft - bottomCenter, frontLeft - bottomCenter));
 
-	    vertex[0] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[0] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             // Upper faces put the apex at the top middle of the image (0.5, 0) and the base edge
             // along its bottom row.
             vertex[0][0] = new CustomVertex.PositionNormalTextured(
@@ -79,7 +79,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal1, rotationMatrix),
 		1.0f, 1.0f);
 
-	    vertex[1] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[1] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             vertex[1][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(topCenter, rotationMatrix),
 		Vector3.TransformCoordinate(normal2, rotationMatrix),
@@ -93,7 +93,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal2, rotationMatrix),
 		1.0f, 1.0f);
 
-	    vertex[2] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[2] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             vertex[2][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(topCenter, rotationMatrix),
 		Vector3.TransformCoordinate(normal3, rotationMatrix),
@@ -107,7 +107,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal3, rotationMatrix),
 		1.0f, 1.0f);
  
-	    vertex[3] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[3] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             vertex[3][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(topCenter, rotationMatrix),
 		Vector3.TransformCoordinate(normal4, rotationMatrix),
@@ -121,7 +121,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal4, rotationMatrix),
 		1.0f, 1.0f);
 
-	    vertex[4] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[4] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             // Lower faces mirror the texture's V axis. The apex sits at the bottom middle (0.5, 1)
             // and the shared square edge runs along the top row, so the image meets the upper face
             // along the middle seam.
@@ -138,7 +138,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal5, rotationMatrix),
 		1.0f, 0.0f);
 
-	    vertex[5] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[5] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             vertex[5][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
 		Vector3.TransformCoordinate(normal6, rotationMatrix),
@@ -152,7 +152,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal6, rotationMatrix),
 		1.0f, 0.0f);
 
-	    vertex[6] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[6] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             vertex[6][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
 		Vector3.TransformCoordinate(normal7, rotationMatrix),
@@ -166,7 +166,7 @@ namespace _3DMapEditor
 		Vector3.TransformCoordinate(normal7, rotationMatrix),
 		1.0f, 0.0f);
 
-	    vertex[7] = new CustomVertex.PositionNormalTextured[3];
+	    vertex[7] = new CustomVertex.PositionNormalTextured[TRIANGLE_VERTEX_QUANTITY];
             vertex[7][0] = new CustomVertex.PositionNormalTextured(
 		Vector3.TransformCoordinate(bottomCenter, rotationMatrix),
 		Vector3.TransformCoordinate(normal8, rotationMatrix),

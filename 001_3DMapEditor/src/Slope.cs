@@ -53,7 +53,7 @@ namespace _3DMapEditor
 			var half_depth = z / 2;
 
 			// 斜面（手前の下の辺から奥の上の辺へ上る）
-			vertex[ 0 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 0 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 0 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width,  half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, depth, -height ) ), rotation_matrix ), 0, 0 );
@@ -64,7 +64,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, depth, -height ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 1 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 1 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 1 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, depth, -height ) ), rotation_matrix ), 0, 1 );
@@ -76,7 +76,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, depth, -height ) ), rotation_matrix ), 1, 1 );
 
 			// 左面（三角形）
-			vertex[ 2 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 2 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 2 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width,  half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( -1, 0, 0 ) ), rotation_matrix ), 0, 0 );
@@ -88,7 +88,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( -1, 0, 0 ) ), rotation_matrix ), 0, 1 );
 
 			// 背面（高い側の立っている面）
-			vertex[ 3 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 3 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 3 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3(  half_width,  half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 0, 0 );
@@ -99,7 +99,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 4 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 4 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 4 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 0, 1 );
@@ -111,7 +111,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, 0, 1 ) ), rotation_matrix ), 1, 1 );
 
 			// 右面（三角形）
-			vertex[ 5 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 5 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 5 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3(  half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 1, 0, 0 ) ), rotation_matrix ), 0, 1 );
@@ -123,7 +123,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 1, 0, 0 ) ), rotation_matrix ), 1, 1 );
 
 			// 底面
-			vertex[ 6 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 6 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 6 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height, -half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, -1, 0 ) ), rotation_matrix ), 0, 0 );
@@ -134,7 +134,7 @@ namespace _3DMapEditor
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, -1, 0 ) ), rotation_matrix ), 0, 1 );
 
-			vertex[ 7 ] = new CustomVertex.PositionNormalTextured[ 3 ];
+			vertex[ 7 ] = new CustomVertex.PositionNormalTextured[ TRIANGLE_VERTEX_QUANTITY ];
 			vertex[ 7 ][ 0 ] = new CustomVertex.PositionNormalTextured(
 				Vector3.TransformCoordinate( new Vector3( -half_width, -half_height,  half_depth ), rotation_matrix ),
 				Vector3.TransformCoordinate( Vector3.Normalize( new Vector3( 0, -1, 0 ) ), rotation_matrix ), 0, 1 );
