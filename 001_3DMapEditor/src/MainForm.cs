@@ -71,7 +71,7 @@ namespace _3DMapEditor
             // The width short.MaxValue lets the name column run past the visible area instead of
             // cutting names off.
             this.objectListView.Columns.Add("オブジェクト名", short.MaxValue); //同上
-            this.Text = "3DMapEditor";
+            this.Text = Diffinition.ApplicationName;
             this.Icon = Resources.ApplicationIcon;
             this.InitializeListViewItem();
             this.saveFileDialog.FileName = "3DMapEditorFile.3dme";
@@ -444,7 +444,7 @@ namespace _3DMapEditor
             this.InitializeListViewItem();
             // A null name makes overwrite save fall back to Save As.
             this.currentOpenFileName = null;
-            this.Text = "3DMapEditor - 新規作成";
+            this.Text = Diffinition.ApplicationName + " - 新規作成";
         }
 
         /// <summary>
@@ -967,7 +967,7 @@ namespace _3DMapEditor
             }
             //保存に成功したら、現在のファイル名を表示
             this.currentOpenFileName = this.saveFileDialog.FileName;
-            this.Text = "3DMapEditor - " + this.currentOpenFileName ;
+            this.Text = Diffinition.ApplicationName + " - " + this.currentOpenFileName ;
         }
 
         /// <summary>
@@ -1037,7 +1037,7 @@ namespace _3DMapEditor
             this.ReConstructListView();
             // The name and title change only after a successful load.
             this.currentOpenFileName = this.openFileDialog.FileName;
-            this.Text = "3DMapEditor - " + this.currentOpenFileName;
+            this.Text = Diffinition.ApplicationName + " - " + this.currentOpenFileName;
         }
 
         /// <summary>
