@@ -3,7 +3,7 @@
  * 3DMapEditor asks it whether the right mouse button (VK_RBUTTON, 0x02) is held while the
  * camera is dragged or zoomed. The answer comes from the real pointer state on the program's
  * X display (XQueryPointer): 0x8000 while the button is held, 0 otherwise.
- * Built by 001_3DMapEditor's build into libuser32.dll.so beside 3DMapEditor.exe, where Mono's
+ * Built by 3DMapEditor's build into libuser32.dll.so beside 3DMapEditor.exe, where Mono's
  * DllImport("user32.dll") finds it.
  */
 #include <X11/Xlib.h>
